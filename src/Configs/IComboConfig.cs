@@ -1,0 +1,9 @@
+namespace iDProxUSB.Configs
+{
+    interface IComboConfig
+    {
+        string ConfigValue { get; }
+
+        string Text { get; }
+    }
+}
