@@ -201,6 +201,7 @@ namespace iDProxUSB
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "iDProxUSB";
             this.Load += new System.EventHandler(this.iDProxUSB_Load);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.iDProxUSB_FormClosed);
             this.groupBoxConfigure.ResumeLayout(false);
             this.groupBoxConfigure.PerformLayout();
             this.statusStrip1.ResumeLayout(false);
