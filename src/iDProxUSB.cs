@@ -224,16 +224,16 @@ namespace iDProxUSB
         {
             if (deviceType == DeviceType.Mifare)
             {
-                var formatConfigWrite = CheckReturn(idproxusb.SetParameter(ConfigParam.MIFARE_FORMATS, ((MifareFormat)comboBoxReadFormat.SelectedItem).ConfigValue));
+                CheckReturn(idproxusb.SetParameter(ConfigParam.MIFARE_FORMATS, ((MifareFormat)comboBoxReadFormat.SelectedItem).ConfigValue));
             }
             else
             {
-                var formatConfigWrite = CheckReturn(idproxusb.SetParameter(ConfigParam.RFID_FORMATS, ((RfidFormat)comboBoxReadFormat.SelectedItem).ConfigValue));
-                var shiftConfigWrite = CheckReturn(idproxusb.SetParameter(ConfigParam.SHIFT_AREA, ((ShiftArea)comboBoxShiftArea.SelectedItem).ConfigValue));
+                CheckReturn(idproxusb.SetParameter(ConfigParam.RFID_FORMATS, ((RfidFormat)comboBoxReadFormat.SelectedItem).ConfigValue));
+                CheckReturn(idproxusb.SetParameter(ConfigParam.SHIFT_AREA, ((ShiftArea)comboBoxShiftArea.SelectedItem).ConfigValue));
             }
 
-            var outputConfigWrite = CheckReturn(idproxusb.SetParameter(ConfigParam.OUTPUT_FORMAT, ((OutputFormat)comboBoxOutputFormat.SelectedItem).ConfigValue));
-            var enterConfigWrite = CheckReturn(idproxusb.SetParameter(ConfigParam.NEWLINE, EnterHID.ConfigValue(checkEnter.Checked)));
+            CheckReturn(idproxusb.SetParameter(ConfigParam.OUTPUT_FORMAT, ((OutputFormat)comboBoxOutputFormat.SelectedItem).ConfigValue));
+            CheckReturn(idproxusb.SetParameter(ConfigParam.NEWLINE, EnterHID.ConfigValue(checkEnter.Checked)));
         }
 
         private bool CheckReturn(RetCode ret)
